@@ -127,6 +127,7 @@ namespace Babylon {
       this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
       // Keeps the dialog above the main window while the user works in it.
       this.TopMost = true;
+      this.Load += new System.EventHandler(this.FindDlg_Load);
       this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FindDlg_KeyUp);
       this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FindDlg_FormClosing);
       ((System.ComponentModel.ISupportInitialize)(this.findStringTextEdit.Properties)).EndInit();

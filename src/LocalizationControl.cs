@@ -735,8 +735,8 @@ namespace Babylon
         }
 
         /// <summary>
-        /// Builds a filter on the category column. Each chosen category adds " or ..." and the
-        /// leading connector is removed at the end.
+        /// Builds a filter on the category column. Each chosen category adds " or ..."; the leading
+        /// connector is removed before the empty-items condition is joined to the group.
         /// </summary>
         public void SetFilter(bool caption, bool text, bool tooltip, bool editMask, bool emptyItems, bool otherItems)
         {
@@ -765,17 +765,18 @@ namespace Babylon
                 // Items in none of the four named categories.
                 filter += " or (ResourceCategory <>'Text' and ResourceCategory <>'Caption' and ResourceCategory<>'Tooltip' and ResourceCategory<>'EditMask')";
             }
-            if (!emptyItems)
-            {
-                // Keeps rows whose neutral text sorts after a single space, which hides empty and
-                // null neutral texts.
-                filter += " and [nn-nn] > ' '";
-            }
             // Removes the leading " or " (4 characters). For example, " or
             // ResourceCategory='Text'" becomes "ResourceCategory='Text'".
             if (filter.StartsWith(" or"))
             {
                 filter = filter.Remove(0, 4);
+            }
+            if (!emptyItems)
+            {
+                // Keeps rows whose neutral text sorts after a single space, which hides empty and
+                // null neutral texts. The category terms are grouped first, since "and" binds
+                // before "or" and would otherwise narrow only the last term.
+                filter = (filter.Length > 0 ? "(" + filter + ")" : "") + " and [nn-nn] > ' '";
             }
             // This case is reached when no category is chosen but empty items are hidden. " and
             // [nn-nn] > ' '" loses its first 5 characters.

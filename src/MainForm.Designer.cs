@@ -638,6 +638,7 @@ namespace Babylon
 			resources.ApplyResources(this.newBinaryBarButtonItem, "newBinaryBarButtonItem");
 			this.newBinaryBarButtonItem.Id = 87;
 			this.newBinaryBarButtonItem.Name = "newBinaryBarButtonItem";
+			this.newBinaryBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.newBinaryBarButtonItem_ItemClick);
 			// 
 			// newBarButtonItem
 			// 
@@ -709,6 +710,7 @@ namespace Babylon
 			// fileRibbonPageGroup
 			// 
 			this.fileRibbonPageGroup.ItemLinks.Add(this.newBarButtonItem);
+			this.fileRibbonPageGroup.ItemLinks.Add(this.newBinaryBarButtonItem);
 			this.fileRibbonPageGroup.ItemLinks.Add(this.openBarButtonItem);
 			this.fileRibbonPageGroup.ItemLinks.Add(this.saveBarButtonItem);
 			this.fileRibbonPageGroup.ItemLinks.Add(this.importBarButtonItem, true);

@@ -14,7 +14,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 
 using Babylon.Properties;
-using Babylon.Resources;
 using Babylon.VSProject;
 using Babylon.BinaryProject;
 
@@ -57,6 +56,11 @@ namespace Babylon
 		private void newBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			NewVSProject();
+		}
+
+		private void newBinaryBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			NewBinaryProject();
 		}
 
 		private void openBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

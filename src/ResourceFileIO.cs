@@ -233,10 +233,14 @@ namespace Babylon
 		/// <param name="baseDir">The base directory</param>
 		public static void CreateResourceFile(string filename, string baseDir)
 		{
-			using (System.Resources.ResXResourceWriter writer = new System.Resources.ResXResourceWriter(System.IO.Path.Combine(baseDir, filename)))
-			{
-				writer.Generate() ;
-			}
+			// Written as text: Mono's ResXResourceWriter fails to generate a file that holds no
+			// resources.
+			File.WriteAllText(System.IO.Path.Combine(baseDir, filename), "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<root>\n"
+				+ "  <resheader name=\"resmimetype\">\n    <value>text/microsoft-resx</value>\n  </resheader>\n"
+				+ "  <resheader name=\"version\">\n    <value>2.0</value>\n  </resheader>\n"
+				+ "  <resheader name=\"reader\">\n    <value>" + typeof(System.Resources.ResXResourceReader).AssemblyQualifiedName + "</value>\n  </resheader>\n"
+				+ "  <resheader name=\"writer\">\n    <value>" + typeof(System.Resources.ResXResourceWriter).AssemblyQualifiedName + "</value>\n  </resheader>\n"
+				+ "</root>\n") ;
 		}
 
 		/// <summary>

@@ -25,7 +25,7 @@ namespace Babylon.VSProject
         private FileTreeControl _fileTreeControl;
         private ProjectInfoControl _projectInfoControl;
 
-        private VSLocalizationProject _project;
+        private LocalizationProject _project;
         private Control _baseControl;
 
         #endregion
@@ -95,14 +95,14 @@ namespace Babylon.VSProject
         #region IView Methods
 
         /// <summary>
-        /// Only a VSLocalizationProject is accepted; any other IProject is rejected before any
-        /// state changes.
+        /// Only a VSLocalizationProject or a BinaryLocalizationProject is accepted; any other
+        /// IProject is rejected before any state changes.
         /// </summary>
         public void Setup(IProject project)
         {
             if (project == null) throw new ArgumentNullException("project");
-            if (!(project is VSLocalizationProject)) throw new ArgumentException("project is not of type VSLocalizationProject");
-            _project = project as VSLocalizationProject;
+            if (!(project is VSLocalizationProject || project is BinaryProject.BinaryLocalizationProject)) throw new ArgumentException("project is not of type VSLocalizationProject");
+            _project = project as LocalizationProject;
             _baseControl = FireBaseControlRequest();
             // With no base control there is nowhere to host the grid, so setup stops here and
             // every panel field stays null; Teardown checks for this case, but ReloadData, Refresh

@@ -11,7 +11,7 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace Babylon
 {
-	public class NamespaceTreeControl : UserControl
+	public class FileTreeControl : UserControl
 	{
 		string _projectName;
 		private DevExpress.XtraTreeList.TreeList treeList;
@@ -21,7 +21,7 @@ namespace Babylon
 		private System.ComponentModel.IContainer components;
 		List<string> _resourceFiles = new List<string>();
 
-		public NamespaceTreeControl()
+		public FileTreeControl()
 		{
 			InitializeComponent();
 			SetupControl();
@@ -63,7 +63,7 @@ namespace Babylon
 		
 		}
 
-		private void RebuildTree() 
+		public void RebuildTree() 
 		{
 			// Also removes the sample nodes added by the designer.
 			treeList.Nodes.Clear();
@@ -164,6 +164,15 @@ namespace Babylon
 		{
 			if (FocusedNodeChangedEvent != null)
 				this.FocusedNodeChangedEvent(this, new FocusedNodeChangedEventArgs(filepath));
+		}
+
+		/// <summary>
+		/// The path of the focused node, as FocusedNodeChanged reports it; null for the root or
+		/// when no node is focused.
+		/// </summary>
+		public string GetSelectedFilePath()
+		{
+			return treeList.FocusedNode == null ? null : GetNodeFilePath(treeList.FocusedNode);
 		}
 
 		/// <summary>
