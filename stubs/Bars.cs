@@ -54,8 +54,13 @@ namespace DevExpress.XtraBars
     {
         internal readonly BarItem Item;
         internal readonly bool BeginGroup;
-        internal ToolStripItem View;
+        internal ToolStripItem View, Separator;
         internal BarItemLink(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
+        internal void Apply()
+        {
+            Item.ApplyTo(View);
+            if (Separator != null) Separator.Available = Item.Visibility != BarItemVisibility.Never;
+        }
     }
 
     public class BarItemLinkCollection : ObservableCollection<BarItemLink>
@@ -96,10 +101,11 @@ namespace DevExpress.XtraBars
             foreach (ToolStripItem o in old) o.Dispose();
             foreach (BarItemLink l in links)
             {
-                if (l.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
+                l.Separator = l.BeginGroup && target.Count > 0 ? new ToolStripSeparator { Tag = l.Item } : null;
+                if (l.Separator != null) target.Add(l.Separator);
                 l.View = l.Item.CreateView(l, menu);
                 l.View.Tag = l.Item;
-                l.Item.ApplyTo(l.View);
+                l.Apply();
                 target.Add(l.View);
             }
         }
@@ -130,7 +136,7 @@ namespace DevExpress.XtraBars
         public object Tag { get; set; }
         public event ItemClickEventHandler ItemClick;
 
-        internal void UpdateViews() { foreach (BarItemLink l in Links) if (l.View != null) ApplyTo(l.View); }
+        internal void UpdateViews() { foreach (BarItemLink l in Links) if (l.View != null) l.Apply(); }
 
         internal virtual ToolStripItem CreateView(BarItemLink link, bool menu)
         {

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress, which no package registry serves: a chart control that draws its first series
-// as a pie with titles and a legend (or labels on the slices), painted with GDI+.
+// as a pie with titles and a legend (no labels on the slices), painted with GDI+.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -57,7 +57,6 @@ namespace DevExpress.XtraCharts
         public void EndInit() { }
     }
 
-    /// <summary>Labels on the slices; when hidden the chart shows a legend instead.</summary>
     public class PieSeriesLabel : ISupportInitialize
     {
         public bool Visible { get; set; } = true;
@@ -113,7 +112,7 @@ namespace DevExpress.XtraCharts
 
     /// <summary>
     /// Draws its titles, then the first series as a pie, its slices coloured from the palette named by
-    /// PaletteName (a built-in one when the repository does not have it), with a legend or slice labels.
+    /// PaletteName (a built-in one when the repository does not have it), and a legend.
     /// </summary>
     public class ChartControl : Control, ISupportInitialize
     {
@@ -174,9 +173,8 @@ namespace DevExpress.XtraCharts
                 SeriesPoint[] points = s.Points.ToArray();
                 double total = points.Sum(p => Math.Max(0, p.Value));
                 string[] texts = points.Select(p => s.PointText(p, total)).ToArray();
-                bool labels = s.Label != null && s.Label.Visible;
                 int line = Font.Height + 2;
-                int legend = labels || texts.Length == 0 ? 0 : Math.Min(r.Width / 2, (int)texts.Max(t => g.MeasureString(t, Font).Width) + line + 6);
+                int legend = texts.Length == 0 ? 0 : Math.Min(r.Width / 2, (int)texts.Max(t => g.MeasureString(t, Font).Width) + line + 6);
                 Rectangle area = new Rectangle(r.X, r.Y, r.Width - legend, r.Height);
                 int d = Math.Max(4, Math.Min(area.Width, area.Height) - 4);
                 Rectangle pie = new Rectangle(area.X + (area.Width - d) / 2, area.Y + (area.Height - d) / 2, d, d);
@@ -190,13 +188,11 @@ namespace DevExpress.XtraCharts
                     PaletteEntry c = ColorAt(i);
                     using (Brush b = new LinearGradientBrush(pie, c.Color, c.Color2, 45f)) g.FillPie(b, pie, angle, sweep);
                     g.DrawPie(Pens.White, pie, angle, sweep);
-                    double mid = (angle + sweep / 2) * Math.PI / 180;
-                    if (labels) g.DrawString(texts[i], Font, text, pie.X + d / 2f + (float)(Math.Cos(mid) * d * 0.32), pie.Y + d / 2f + (float)(Math.Sin(mid) * d * 0.32), center);
                     angle += sweep;
                 }
 
                 int y = r.Y + Math.Max(0, (r.Height - line * points.Length) / 2);
-                for (int i = 0; i < points.Length && legend > 0; i++, y += line)
+                for (int i = 0; i < points.Length; i++, y += line)
                 {
                     using (Brush b = new SolidBrush(ColorAt(i).Color)) g.FillRectangle(b, area.Right + 4, y + 2, line - 4, line - 4);
                     g.DrawString(texts[i], Font, text, new RectangleF(area.Right + line + 4, y, legend - line - 4, line));

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress, which no package registry serves: the data enums, and the row filter and
-// sort engine of the grid, which evaluates System.Data DataView expressions over the list rows.
+// Stand-in for DevExpress, which no package registry serves: the data enums, and the grid's row filter
+// and sort, which evaluate System.Data DataView expressions over the list rows.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,24 +10,15 @@ namespace DevExpress.Data
     public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
     public enum ColumnSortOrder { None, Ascending, Descending }
 
-    /// <summary>Filters and sorts list rows by copying the used fields into a DataTable.</summary>
+    /// <summary>Filters and sorts list rows by copying the fields used into a DataTable.</summary>
     internal static class RowQuery
     {
-        internal sealed class Field
-        {
-            public string Name;
-            public Type Type;
-            public Func<int, object> Get;
-        }
+        internal sealed class Field { public string Name; public Type Type; public Func<int, object> Get; }
 
         private const string IndexColumn = "\u0001row";
+        internal static string Quote(string name) => "[" + name.Replace("\\", "\\\\").Replace("]", "\\]") + "]";
 
-        internal static string Quote(string name)
-        {
-            return "[" + name.Replace("\\", "\\\\").Replace("]", "\\]") + "]";
-        }
-
-        /// <summary>The list indexes of the rows passing the filter, in sort order (stable).</summary>
+        /// <summary>The list indexes of the rows passing the filter, in (stable) sort order.</summary>
         internal static int[] Run(int count, IList<Field> fields, string filter, string sort)
         {
             var table = new DataTable { Locale = CultureInfo.CurrentCulture };
@@ -42,12 +33,11 @@ namespace DevExpress.Data
                 table.Rows.Add(values);
             }
             table.EndLoadData();
-            string order = string.IsNullOrEmpty(sort) ? Quote(IndexColumn) : sort + ", " + Quote(IndexColumn);
+            string order = (sort == "" ? "" : sort + ", ") + Quote(IndexColumn);
             DataView view;
-            try { view = new DataView(table, filter ?? "", order, DataViewRowState.CurrentRows); }
-            catch (Exception ex)
+            try { view = new DataView(table, filter, order, DataViewRowState.CurrentRows); }
+            catch (Exception ex) // an invalid filter shows every row, like an empty one
             {
-                // An invalid filter shows every row, as an empty filter does.
                 System.Diagnostics.Trace.WriteLine("Grid filter '" + filter + "' ignored: " + ex.Message);
                 view = new DataView(table, "", order, DataViewRowState.CurrentRows);
             }
@@ -64,25 +54,15 @@ namespace DevExpress.Data
             catch (Exception) { return DBNull.Value; }
         }
 
-        /// <summary>The DataTable column type used for values of the given type.</summary>
+        // The DataTable column type for values of a type: numbers, dates and booleans keep theirs, the rest compare as text.
         internal static Type ColumnType(Type type)
         {
-            if (type == null) return typeof(string);
-            type = Nullable.GetUnderlyingType(type) ?? type;
-            if (type.IsEnum || type == typeof(char) || type == typeof(IntPtr) || type == typeof(UIntPtr)) return typeof(string);
-            return type.IsPrimitive || type == typeof(decimal) || type == typeof(DateTime) ? type : typeof(string);
+            type = type == null ? typeof(string) : Nullable.GetUnderlyingType(type) ?? type;
+            return (type.IsPrimitive && type != typeof(char) && type != typeof(IntPtr) && type != typeof(UIntPtr)) || type == typeof(decimal) || type == typeof(DateTime) ? type : typeof(string);
         }
 
-        internal static Type ColumnType(UnboundColumnType type)
-        {
-            switch (type)
-            {
-                case UnboundColumnType.Integer: return typeof(int);
-                case UnboundColumnType.Decimal: return typeof(decimal);
-                case UnboundColumnType.DateTime: return typeof(DateTime);
-                case UnboundColumnType.Boolean: return typeof(bool);
-                default: return typeof(string);
-            }
-        }
+        internal static Type ColumnType(UnboundColumnType type) =>
+            type == UnboundColumnType.Integer ? typeof(int) : type == UnboundColumnType.Decimal ? typeof(decimal)
+            : type == UnboundColumnType.DateTime ? typeof(DateTime) : type == UnboundColumnType.Boolean ? typeof(bool) : typeof(string);
     }
 }

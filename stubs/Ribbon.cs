@@ -51,7 +51,7 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonPageGroup : Component
     {
-        internal const int GroupHeight = 66;
+        internal const int GroupHeight = 48;
         private string _text;
         private Panel _view;
         private ToolStrip _strip;
@@ -71,11 +71,12 @@ namespace DevExpress.XtraBars.Ribbon
             {
                 if (_view != null) return _view;
                 _view = new Panel { Height = GroupHeight, Margin = new Padding(0, 2, 6, 0) };
-                _strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, CanOverflow = false };
+                _strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, LayoutStyle = ToolStripLayoutStyle.Flow };
                 _caption = new Label { Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter, Text = _text, ForeColor = SystemColors.GrayText };
                 _view.Controls.Add(_strip);
                 _view.Controls.Add(_caption);
-                _strip.LayoutCompleted += delegate { FitWidth(); };
+                // Mono does not lay the strip out again when resized while laying it out: refit afterwards.
+                _strip.LayoutCompleted += delegate { if (_view.IsHandleCreated) _view.BeginInvoke((Action)FitWidth); else FitWidth(); };
                 Rebuild();
                 return _view;
             }
@@ -84,9 +85,14 @@ namespace DevExpress.XtraBars.Ribbon
         private void Rebuild() { BarViews.Fill(_strip.Items, ItemLinks, false); FitWidth(); }
 
         // The width the items want (not what the strip shows: an item that did not fit is hidden by it).
-        private void FitWidth() => _view.Width = 10 + Math.Max(_caption.PreferredWidth, _strip.Padding.Horizontal + _strip.Items.Cast<ToolStripItem>()
-            .Where(i => (i.Tag as BarItem)?.Visibility != BarItemVisibility.Never)
-            .Sum(i => (i.AutoSize ? i.GetPreferredSize(Size.Empty).Width : i.Width) + i.Margin.Horizontal));
+        private void FitWidth()
+        {
+            if (_view.IsDisposed) return;
+            int w = 20 + Math.Max(_caption.PreferredWidth, _strip.Padding.Horizontal + _strip.Items.Cast<ToolStripItem>()
+                .Where(i => (i.Tag as BarItem)?.Visibility != BarItemVisibility.Never)
+                .Sum(i => (i.AutoSize ? i.GetPreferredSize(Size.Empty).Width : i.Width) + i.Margin.Horizontal));
+            if (w != _view.Width) { _view.Width = w; _strip.PerformLayout(); }
+        }
     }
 
     public class RibbonPage : Component
@@ -122,7 +128,6 @@ namespace DevExpress.XtraBars.Ribbon
     /// </summary>
     public class RibbonControl : Control
     {
-        private const int BodyHeight = RibbonPageGroup.GroupHeight + 22;
         private readonly ToolStrip _header;
         private readonly ToolStripDropDownButton _appButton;
         private readonly FlowLayoutPanel _body;
@@ -136,11 +141,11 @@ namespace DevExpress.XtraBars.Ribbon
             _header = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
             _appButton = new ToolStripDropDownButton("Menu") { Available = false, ShowDropDownArrow = false, AutoToolTip = false };
             _header.Items.Add(_appButton);
-            _body = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true, BackColor = SystemColors.ControlLightLight };
+            _body = new FlowLayoutPanel { Dock = DockStyle.Fill, BackColor = SystemColors.ControlLightLight };
+            _body.Layout += delegate { if (Height != NeededHeight(Width)) Height = 0; };
             Controls.Add(_body);
             Controls.Add(_header);
             Dock = DockStyle.Top;
-            Height = BodyHeight;
             Pages.CollectionChanged += delegate { foreach (RibbonPage p in Pages) p.Ribbon = this; RefreshPages(); };
         }
 
@@ -196,8 +201,11 @@ namespace DevExpress.XtraBars.Ribbon
 
         protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); UpdateTitle(); }
 
+        // As high as the header and the groups, which wrap to more rows when the ribbon is too narrow.
+        private int NeededHeight(int width) => _header.PreferredSize.Height + Math.Max(RibbonPageGroup.GroupHeight + 6, _body.GetPreferredSize(new Size(width, 0)).Height);
+
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
-            => base.SetBoundsCore(x, y, width, _header == null ? height : _header.PreferredSize.Height + BodyHeight, specified);
+            => base.SetBoundsCore(x, y, width, _body == null ? height : NeededHeight(width), specified);
 
         internal void RefreshPages()
         {

@@ -179,7 +179,5 @@ namespace DevExpress.XtraTreeList
             Tree.ImageList = new ImageList { ImageSize = images[0].Size, ColorDepth = ColorDepth.Depth32Bit };
             Tree.ImageList.Images.AddRange(images.ToArray());
         }
-
-        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); UpdateImages(); }
     }
 }

@@ -1,0 +1,104 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Babylon.VSProject;
+using DevExpress.XtraBars;
+using Xunit;
+
+namespace Babylon.Tests
+{
+	public class MainFormTests
+	{
+		private static T Get<T>(object owner, string field)
+		{
+			return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		private static object Call(object owner, string method, params object[] args)
+		{
+			return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+		}
+
+		private static TreeNode FindNode(TreeNode parent, string text)
+		{
+			foreach (TreeNode node in parent.Nodes)
+			{
+				if (node.Text == text)
+				{
+					return node;
+				}
+			}
+			return null;
+		}
+
+		private static MainForm ShowMainForm()
+		{
+			// Shown opens the test host's first argument as a project, whose error box is answered.
+			MainForm form = new MainForm();
+			TestFiles.AnswerDialog(() => { form.Show(); Application.DoEvents(); }, DialogResult.OK);
+			return form;
+		}
+
+		[Fact]
+		public void StartsWithTheProjectCommandsDisabledAndTheDemoCaption()
+		{
+			MainForm form = ShowMainForm();
+			Assert.True(Get<BarItem>(form, "newBarButtonItem").Enabled);
+			Assert.True(Get<BarItem>(form, "openBarButtonItem").Enabled);
+			foreach (string item in new[] { "saveBarButtonItem", "closeBarButtonItem", "addLocaleBarButtonItem", "synchBarButtonItem", "findBarButtonItem", "verifyBarButtonItem" })
+			{
+				Assert.False(Get<BarItem>(form, item).Enabled, item);
+			}
+			Assert.Equal(Babylon.Properties.Resources.txt_DemoLicense, Get<BarItem>(form, "licenseBarStaticItem").Caption);
+			Call(form, "Exit");
+			Assert.True(form.IsDisposed);
+		}
+
+		[Fact]
+		public void AnOpenedResxIsEditedSavedAndClosedWithTheSaveQuestion()
+		{
+			string folder = TestFiles.NewFolder();
+			string resx = TestFiles.WriteResx(Path.Combine(folder, "Form1.resx"), "button1.Text", "Open");
+			TestFiles.WriteResx(Path.Combine(folder, "Form1.de.resx"), "button1.Text", "Öffnen");
+			MainForm form = ShowMainForm();
+			Call(form, "OpenProject", resx);
+			Assert.IsType<ResourceFileView>(Get<IView>(form, "_view"));
+			Assert.True(Get<BarItem>(form, "findBarButtonItem").Enabled);
+			Assert.False(Get<BarItem>(form, "synchBarButtonItem").Enabled);
+
+			ResourceItem item = Get<IView>(form, "_view").DisplayedResourceItems[0];
+			item.SetLocaleText("de", "Aufmachen", false);
+			Assert.True(Get<BarItem>(form, "saveBarButtonItem").Enabled);
+			TestFiles.AnswerDialog(() => Assert.False((bool)Call(form, "CloseProject")), DialogResult.Cancel);
+			Assert.True(ProjectManager.Instance.IsProjectOpen());
+			TestFiles.AnswerDialog(() => Assert.True((bool)Call(form, "CloseProject")), DialogResult.Yes);
+			Assert.False(ProjectManager.Instance.IsProjectOpen());
+			Assert.Contains("Aufmachen", File.ReadAllText(Path.Combine(folder, "Form1.de.resx")));
+			Assert.False(Get<BarItem>(form, "saveBarButtonItem").Enabled);
+			form.Close();
+		}
+
+		[Fact]
+		public void AnOpenedVslpShowsItsPanelsAndTheFileTreeNarrowsTheGrid()
+		{
+			string folder = TestFiles.NewFolder();
+			string vslp = Path.Combine(folder, "App.vslp");
+			VSLocalizationProjectSerializer.SerializeProject(vslp, new VSLocalizationProject(VSProjectTests.MakeVSProject(folder)));
+			MainForm form = ShowMainForm();
+			Call(form, "OpenProject", vslp);
+			VSProjectView view = Get<VSProjectView>(form, "_view");
+			Assert.Equal(3, Get<BarSubItem>(form, "windowsBarSubItem").ItemLinks.Count);
+			Assert.Equal(3, view.DisplayedResourceItems.Count);
+			Assert.True(Get<BarItem>(form, "synchBarButtonItem").Enabled);
+
+			FileTreeControl tree = Get<FileTreeControl>(view, "_fileTreeControl");
+			TreeView treeView = (TreeView)Get<Control>(tree, "treeList").Controls[0];
+			treeView.SelectedNode = FindNode(treeView.Nodes[0], "Forms");
+			Assert.Equal("Forms", tree.GetSelectedFilePath());
+			Assert.Single(view.DisplayedResourceItems);
+
+			Call(form, "CloseProject");
+			form.Close();
+		}
+	}
+}
