@@ -253,6 +253,7 @@ namespace Babylon
 			else
 			{
 				this.ribbonControl.ApplicationCaption = Babylon.Properties.Resources.txt_ApplicationName;
+				this.ribbonControl.ApplicationDocumentCaption = "";
 			}
 
 			closeBarButtonItem.Enabled = isProjectOpen;

@@ -50,6 +50,8 @@ namespace Babylon.BinaryProject
 			}
 			Locales.Sort();
 			WatchItems();
+			// A new project is not saved yet.
+			Changed = true;
 		}
 
 		public string AssemblyFilename

@@ -28,6 +28,8 @@ namespace Babylon.VSProject
 			Locales.Add("");
 			ReadVSProject(Items, Locales);
 			WatchItems();
+			// A new project is not saved yet.
+			Changed = true;
 		}
 
 		public string VisualStudioProjectFilename

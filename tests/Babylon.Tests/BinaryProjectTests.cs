@@ -15,7 +15,7 @@ namespace Babylon.Tests
 		/// <summary>
 		/// Lib.dll with Lib.Strings.resources (greeting, farewell) and a de satellite assembly.
 		/// </summary>
-		private static string MakeAssembly(string folder)
+		internal static string MakeAssembly(string folder)
 		{
 			AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Lib"), AssemblyBuilderAccess.Save, folder);
 			ModuleBuilder module = assembly.DefineDynamicModule("Lib.dll", "Lib.dll");

@@ -63,6 +63,7 @@ namespace Babylon.Tests
 			MainForm form = ShowMainForm();
 			Call(form, "OpenProject", resx);
 			Assert.IsType<ResourceFileView>(Get<IView>(form, "_view"));
+			Assert.Contains("Form1.resx", form.Text);
 			Assert.True(Get<BarItem>(form, "findBarButtonItem").Enabled);
 			Assert.False(Get<BarItem>(form, "synchBarButtonItem").Enabled);
 
@@ -73,6 +74,7 @@ namespace Babylon.Tests
 			Assert.True(ProjectManager.Instance.IsProjectOpen());
 			TestFiles.AnswerDialog(() => Assert.True((bool)Call(form, "CloseProject")), DialogResult.Yes);
 			Assert.False(ProjectManager.Instance.IsProjectOpen());
+			Assert.Equal("Babylon", form.Text);
 			Assert.Contains("Aufmachen", File.ReadAllText(Path.Combine(folder, "Form1.de.resx")));
 			Assert.False(Get<BarItem>(form, "saveBarButtonItem").Enabled);
 			form.Close();
@@ -99,6 +101,28 @@ namespace Babylon.Tests
 
 			Call(form, "CloseProject");
 			form.Close();
+		}
+
+		[Fact]
+		public void AnOpenedBinaryProjectShowsItsItemsAndPanels()
+		{
+			string folder = TestFiles.NewFolder();
+			string vblp = Path.Combine(folder, "Lib.vblp");
+			Babylon.BinaryProject.BinaryLocalizationProjectSerializer.SerializeProject(vblp, new Babylon.BinaryProject.BinaryLocalizationProject(BinaryProjectTests.MakeAssembly(folder)));
+			MainForm form = ShowMainForm();
+			Call(form, "OpenProject", vblp);
+			Assert.IsType<Babylon.BinaryProject.BinaryProjectView>(Get<IView>(form, "_view"));
+			Assert.Equal(2, Get<IView>(form, "_view").DisplayedResourceItems.Count);
+			Assert.Equal(3, Get<BarSubItem>(form, "windowsBarSubItem").ItemLinks.Count);
+			Assert.False(Get<BarItem>(form, "synchBarButtonItem").Enabled);
+			Call(form, "CloseProject");
+			form.Close();
+		}
+
+		[Fact]
+		public void TheHelpPageShipsBesideTheProgram()
+		{
+			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(MainForm).Assembly.CodeBase).LocalPath), "help", "index.html")));
 		}
 	}
 }

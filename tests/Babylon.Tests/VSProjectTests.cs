@@ -45,6 +45,7 @@ namespace Babylon.Tests
 			ok.SetLocaleText("de", "OK", false);
 			ok.GetLocaleItem("de").QualityStatus = QualityStatus.Approved;
 			ok.DoNotTranslate = true;
+			ok.SetLocaleText("fr", "", false);
 			Assert.True(project.Changed);
 			string vslp = Path.Combine(folder, "App.vslp");
 			VSLocalizationProjectSerializer.SerializeProject(vslp, project);
@@ -55,6 +56,8 @@ namespace Babylon.Tests
 			ResourceItem reopenedOk = reopened.Items.Find(i => i.Name == "ok.Text");
 			Assert.Equal(QualityStatus.Approved, reopenedOk.GetLocaleItem("de").QualityStatus);
 			Assert.True(reopenedOk.DoNotTranslate);
+			Assert.Equal(QualityStatus.NotApplicable, reopenedOk.GetLocaleItem("fr").QualityStatus);
+			Assert.Equal(TranslationStatus.ToBeTranslated, reopenedOk.GetLocaleItem("fr").TranslationStatus);
 			Assert.False(reopened.Changed);
 			reopenedOk.SetLocaleText("fr", "D'accord", false);
 			Assert.True(reopened.Changed);

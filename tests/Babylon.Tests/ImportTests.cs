@@ -1,0 +1,44 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Babylon.VSProject;
+using Xunit;
+
+namespace Babylon.Tests
+{
+	public class ImportTests
+	{
+		private static object Call(object owner, string method, params object[] args)
+		{
+			return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+		}
+
+		[Fact]
+		public void ImportCopiesASourceLocaleIntoATargetLocaleAndABrokenFileShowsTheErrorBox()
+		{
+			string folder = TestFiles.NewFolder();
+			string csproj = VSProjectTests.MakeVSProject(folder);
+			string source = Path.Combine(folder, "Source.vslp");
+			VSLocalizationProjectSerializer.SerializeProject(source, new VSLocalizationProject(csproj));
+			string broken = Path.Combine(folder, "Broken.vslp");
+			File.WriteAllText(broken, "no project");
+			Assert.True(ProjectManager.Instance.CreateVSLocalizationProject(csproj));
+			VSLocalizationProject open = (VSLocalizationProject)ProjectManager.Instance.Project;
+
+			ImportDlg dlg = new ImportDlg();
+			OpenFileDialog openFileDialog = (OpenFileDialog)typeof(ImportDlg).GetField("openFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+			Control selectFile = (Control)typeof(ImportDlg).GetField("selectFileButtonEdit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+			openFileDialog.FileName = selectFile.Text = broken;
+			Assert.NotNull(TestFiles.AnswerDialog(() => Call(dlg, "PopulateSourceComboBox"), DialogResult.OK));
+
+			openFileDialog.FileName = selectFile.Text = source;
+			Call(dlg, "PopulateSourceComboBox");
+			string result = TestFiles.AnswerDialog(() => Call(dlg, "ImportFromVSLocalizationProject", "fr", "it"), DialogResult.OK);
+			Assert.NotNull(result);
+			Assert.Equal("Bonjour {0}", open.Items.Find(i => i.Name == "msg").GetLocaleItem("it").Text);
+			Assert.Contains("it", open.Locales);
+			Assert.True(open.Changed);
+			ProjectManager.Instance.CloseProject();
+		}
+	}
+}
