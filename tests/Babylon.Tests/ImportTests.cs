@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Babylon.VSProject;
 using Xunit;
@@ -8,11 +7,6 @@ namespace Babylon.Tests
 {
 	public class ImportTests
 	{
-		private static object Call(object owner, string method, params object[] args)
-		{
-			return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-		}
-
 		[Fact]
 		public void ImportCopiesASourceLocaleIntoATargetLocaleAndABrokenFileShowsTheErrorBox()
 		{
@@ -26,14 +20,14 @@ namespace Babylon.Tests
 			VSLocalizationProject open = (VSLocalizationProject)ProjectManager.Instance.Project;
 
 			ImportDlg dlg = new ImportDlg();
-			OpenFileDialog openFileDialog = (OpenFileDialog)typeof(ImportDlg).GetField("openFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-			Control selectFile = (Control)typeof(ImportDlg).GetField("selectFileButtonEdit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+			OpenFileDialog openFileDialog = TestFiles.Get<OpenFileDialog>(dlg, "openFileDialog");
+			Control selectFile = TestFiles.Get<Control>(dlg, "selectFileButtonEdit");
 			openFileDialog.FileName = selectFile.Text = broken;
-			Assert.NotNull(TestFiles.AnswerDialog(() => Call(dlg, "PopulateSourceComboBox"), DialogResult.OK));
+			Assert.NotNull(TestFiles.AnswerDialog(() => TestFiles.Call(dlg, "PopulateSourceComboBox"), DialogResult.OK));
 
 			openFileDialog.FileName = selectFile.Text = source;
-			Call(dlg, "PopulateSourceComboBox");
-			string result = TestFiles.AnswerDialog(() => Call(dlg, "ImportFromVSLocalizationProject", "fr", "it"), DialogResult.OK);
+			TestFiles.Call(dlg, "PopulateSourceComboBox");
+			string result = TestFiles.AnswerDialog(() => TestFiles.Call(dlg, "ImportFromVSLocalizationProject", "fr", "it"), DialogResult.OK);
 			Assert.NotNull(result);
 			Assert.Equal("Bonjour {0}", open.Items.Find(i => i.Name == "msg").GetLocaleItem("it").Text);
 			Assert.Contains("it", open.Locales);

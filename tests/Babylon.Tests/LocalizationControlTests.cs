@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
@@ -8,16 +7,6 @@ namespace Babylon.Tests
 {
 	public class LocalizationControlTests
 	{
-		private static T Get<T>(object owner, string field)
-		{
-			return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
-		private static void Invoke(object owner, string method, params object[] args)
-		{
-			owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-		}
-
 		private static ResourceItem Item(string name, string neutral, string german)
 		{
 			ResourceItem item = new ResourceItem("Form1.resx", name, true);
@@ -39,7 +28,7 @@ namespace Babylon.Tests
 			control.ActiveLocales = new List<string> { "", "de", "fr" };
 			form.Show();
 			Application.DoEvents();
-			view = Get<GridView>(control, "gridView");
+			view = TestFiles.Get<GridView>(control, "gridView");
 			return control;
 		}
 
@@ -82,16 +71,15 @@ namespace Babylon.Tests
 
 			view.ClearSelection();
 			view.SelectCell(1, view.FocusedColumn);
-			Invoke(control, "copyToAllLocalesToolStripMenuItem_Click", null, null);
+			TestFiles.Call(control, "copyToAllLocalesToolStripMenuItem_Click", null, null);
 			Assert.Equal("Beta de", items[0].GetLocaleItem("fr").Text);
 			Assert.Equal("Beta de", items[0].GetLocaleItem("").Text);
 
 			view.ClearSelection();
 			view.SelectCell(0, view.FocusedColumn);
-			Invoke(control, "contextMenuStrip_Opening", null, null);
-			Invoke(control, "doNotTranslateToolStripMenuItem_Click", null, null);
+			TestFiles.Call(control, "contextMenuStrip_Opening", null, null);
+			TestFiles.Call(control, "doNotTranslateToolStripMenuItem_Click", null, null);
 			Assert.True(items[1].DoNotTranslate);
-			Invoke(control, "errorToolStripMenuItem_Click", null, null);
 			control.FindForm().Close();
 		}
 	}

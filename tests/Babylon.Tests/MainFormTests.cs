@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Babylon.VSProject;
 using DevExpress.XtraBars;
@@ -9,16 +8,6 @@ namespace Babylon.Tests
 {
 	public class MainFormTests
 	{
-		private static T Get<T>(object owner, string field)
-		{
-			return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
-		private static object Call(object owner, string method, params object[] args)
-		{
-			return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-		}
-
 		private static TreeNode FindNode(TreeNode parent, string text)
 		{
 			foreach (TreeNode node in parent.Nodes)
@@ -43,14 +32,14 @@ namespace Babylon.Tests
 		public void StartsWithTheProjectCommandsDisabledAndTheDemoCaption()
 		{
 			MainForm form = ShowMainForm();
-			Assert.True(Get<BarItem>(form, "newBarButtonItem").Enabled);
-			Assert.True(Get<BarItem>(form, "openBarButtonItem").Enabled);
+			Assert.True(TestFiles.Get<BarItem>(form, "newBarButtonItem").Enabled);
+			Assert.True(TestFiles.Get<BarItem>(form, "openBarButtonItem").Enabled);
 			foreach (string item in new[] { "saveBarButtonItem", "closeBarButtonItem", "addLocaleBarButtonItem", "synchBarButtonItem", "findBarButtonItem", "verifyBarButtonItem" })
 			{
-				Assert.False(Get<BarItem>(form, item).Enabled, item);
+				Assert.False(TestFiles.Get<BarItem>(form, item).Enabled, item);
 			}
-			Assert.Equal(Babylon.Properties.Resources.txt_DemoLicense, Get<BarItem>(form, "licenseBarStaticItem").Caption);
-			Call(form, "Exit");
+			Assert.Equal(Babylon.Properties.Resources.txt_DemoLicense, TestFiles.Get<BarItem>(form, "licenseBarStaticItem").Caption);
+			TestFiles.Call(form, "Exit");
 			Assert.True(form.IsDisposed);
 		}
 
@@ -61,22 +50,22 @@ namespace Babylon.Tests
 			string resx = TestFiles.WriteResx(Path.Combine(folder, "Form1.resx"), "button1.Text", "Open");
 			TestFiles.WriteResx(Path.Combine(folder, "Form1.de.resx"), "button1.Text", "Öffnen");
 			MainForm form = ShowMainForm();
-			Call(form, "OpenProject", resx);
-			Assert.IsType<ResourceFileView>(Get<IView>(form, "_view"));
+			TestFiles.Call(form, "OpenProject", resx);
+			Assert.IsType<ResourceFileView>(TestFiles.Get<IView>(form, "_view"));
 			Assert.Contains("Form1.resx", form.Text);
-			Assert.True(Get<BarItem>(form, "findBarButtonItem").Enabled);
-			Assert.False(Get<BarItem>(form, "synchBarButtonItem").Enabled);
+			Assert.True(TestFiles.Get<BarItem>(form, "findBarButtonItem").Enabled);
+			Assert.False(TestFiles.Get<BarItem>(form, "synchBarButtonItem").Enabled);
 
-			ResourceItem item = Get<IView>(form, "_view").DisplayedResourceItems[0];
+			ResourceItem item = TestFiles.Get<IView>(form, "_view").DisplayedResourceItems[0];
 			item.SetLocaleText("de", "Aufmachen", false);
-			Assert.True(Get<BarItem>(form, "saveBarButtonItem").Enabled);
-			TestFiles.AnswerDialog(() => Assert.False((bool)Call(form, "CloseProject")), DialogResult.Cancel);
+			Assert.True(TestFiles.Get<BarItem>(form, "saveBarButtonItem").Enabled);
+			TestFiles.AnswerDialog(() => Assert.False((bool)TestFiles.Call(form, "CloseProject")), DialogResult.Cancel);
 			Assert.True(ProjectManager.Instance.IsProjectOpen());
-			TestFiles.AnswerDialog(() => Assert.True((bool)Call(form, "CloseProject")), DialogResult.Yes);
+			TestFiles.AnswerDialog(() => Assert.True((bool)TestFiles.Call(form, "CloseProject")), DialogResult.Yes);
 			Assert.False(ProjectManager.Instance.IsProjectOpen());
 			Assert.Equal("Babylon", form.Text);
 			Assert.Contains("Aufmachen", File.ReadAllText(Path.Combine(folder, "Form1.de.resx")));
-			Assert.False(Get<BarItem>(form, "saveBarButtonItem").Enabled);
+			Assert.False(TestFiles.Get<BarItem>(form, "saveBarButtonItem").Enabled);
 			form.Close();
 		}
 
@@ -87,19 +76,19 @@ namespace Babylon.Tests
 			string vslp = Path.Combine(folder, "App.vslp");
 			VSLocalizationProjectSerializer.SerializeProject(vslp, new VSLocalizationProject(VSProjectTests.MakeVSProject(folder)));
 			MainForm form = ShowMainForm();
-			Call(form, "OpenProject", vslp);
-			VSProjectView view = Get<VSProjectView>(form, "_view");
-			Assert.Equal(3, Get<BarSubItem>(form, "windowsBarSubItem").ItemLinks.Count);
+			TestFiles.Call(form, "OpenProject", vslp);
+			VSProjectView view = TestFiles.Get<VSProjectView>(form, "_view");
+			Assert.Equal(3, TestFiles.Get<BarSubItem>(form, "windowsBarSubItem").ItemLinks.Count);
 			Assert.Equal(3, view.DisplayedResourceItems.Count);
-			Assert.True(Get<BarItem>(form, "synchBarButtonItem").Enabled);
+			Assert.True(TestFiles.Get<BarItem>(form, "synchBarButtonItem").Enabled);
 
-			FileTreeControl tree = Get<FileTreeControl>(view, "_fileTreeControl");
-			TreeView treeView = (TreeView)Get<Control>(tree, "treeList").Controls[0];
+			FileTreeControl tree = TestFiles.Get<FileTreeControl>(view, "_fileTreeControl");
+			TreeView treeView = (TreeView)TestFiles.Get<Control>(tree, "treeList").Controls[0];
 			treeView.SelectedNode = FindNode(treeView.Nodes[0], "Forms");
 			Assert.Equal("Forms", tree.GetSelectedFilePath());
 			Assert.Single(view.DisplayedResourceItems);
 
-			Call(form, "CloseProject");
+			TestFiles.Call(form, "CloseProject");
 			form.Close();
 		}
 
@@ -110,12 +99,12 @@ namespace Babylon.Tests
 			string vblp = Path.Combine(folder, "Lib.vblp");
 			Babylon.BinaryProject.BinaryLocalizationProjectSerializer.SerializeProject(vblp, new Babylon.BinaryProject.BinaryLocalizationProject(BinaryProjectTests.MakeAssembly(folder)));
 			MainForm form = ShowMainForm();
-			Call(form, "OpenProject", vblp);
-			Assert.IsType<Babylon.BinaryProject.BinaryProjectView>(Get<IView>(form, "_view"));
-			Assert.Equal(2, Get<IView>(form, "_view").DisplayedResourceItems.Count);
-			Assert.Equal(3, Get<BarSubItem>(form, "windowsBarSubItem").ItemLinks.Count);
-			Assert.False(Get<BarItem>(form, "synchBarButtonItem").Enabled);
-			Call(form, "CloseProject");
+			TestFiles.Call(form, "OpenProject", vblp);
+			Assert.IsType<Babylon.BinaryProject.BinaryProjectView>(TestFiles.Get<IView>(form, "_view"));
+			Assert.Equal(2, TestFiles.Get<IView>(form, "_view").DisplayedResourceItems.Count);
+			Assert.Equal(3, TestFiles.Get<BarSubItem>(form, "windowsBarSubItem").ItemLinks.Count);
+			Assert.False(TestFiles.Get<BarItem>(form, "synchBarButtonItem").Enabled);
+			TestFiles.Call(form, "CloseProject");
 			form.Close();
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -10,6 +11,22 @@ namespace Babylon.Tests
 	/// </summary>
 	internal static class TestFiles
 	{
+		/// <summary>
+		/// A private field of a form or control, as the program's own code reaches it.
+		/// </summary>
+		public static T Get<T>(object owner, string field)
+		{
+			return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		/// <summary>
+		/// Calls a private method of a form or control, as its event handlers do.
+		/// </summary>
+		public static object Call(object owner, string method, params object[] args)
+		{
+			return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+		}
+
 		public static string NewFolder()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "babylon-" + Guid.NewGuid().ToString("N"));
