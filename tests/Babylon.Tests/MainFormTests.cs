@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Babylon.VSProject;
 using DevExpress.XtraBars;
@@ -112,6 +113,27 @@ namespace Babylon.Tests
 		public void TheHelpPageShipsBesideTheProgram()
 		{
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(MainForm).Assembly.CodeBase).LocalPath), "help", "index.html")));
+		}
+
+		[Fact]
+		public void AddLocaleOffersTheOtherCulturesAndRemoveOnlyTheProjectsOwn()
+		{
+			SelectLocaleDlg add = new SelectLocaleDlg();
+			add.LocalsToExclude = new System.Collections.Generic.List<string> { "", "de" };
+			TestFiles.Call(add, "SelectLocaleDlg_Load", null, System.EventArgs.Empty);
+			ListBox.ObjectCollection offered = TestFiles.Get<ListBox>(add, "localesListBoxControl").Items;
+			Assert.Equal(GlobalizationTools.Instance.GetAllLocaleNames().Count - 1, offered.Count);
+			Assert.DoesNotContain(offered.Cast<object>(), o => o.ToString().EndsWith("[de]"));
+
+			SelectLocaleDlg remove = new SelectLocaleDlg();
+			remove.LocalsToDisplay = new System.Collections.Generic.List<string> { "", "de", "fr" };
+			TestFiles.Call(remove, "SelectLocaleDlg_Load", null, System.EventArgs.Empty);
+			ListBox list = TestFiles.Get<ListBox>(remove, "localesListBoxControl");
+			Assert.Equal(2, list.Items.Count);
+			list.SelectedIndex = 1;
+			remove.DialogResult = DialogResult.OK;
+			TestFiles.Call(remove, "SelectLocaleDlg_FormClosing", null, new FormClosingEventArgs(CloseReason.UserClosing, false));
+			Assert.Equal("fr", remove.SelectedLocale);
 		}
 	}
 }
