@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Babylon
 {
@@ -7,6 +8,11 @@ namespace Babylon
 	/// </summary>
 	public class ResourceFile
 	{
+		/// <summary>
+		/// The culture names, read once: every entry of a file being read asks for its locale.
+		/// </summary>
+		private static HashSet<string> _localeNames;
+
 		/// <summary>
 		/// The locale part of the name, "de" for "Form1.de.resx", or "" (neutral) when the part
 		/// before the extension is no culture name, e.g. "Form1.resx" or "My.Resources.resx".
@@ -25,12 +31,12 @@ namespace Babylon
 				return "";
 			}
 
-			string locale = name.Substring(dot + 1);
-			bool known = GlobalizationTools.Instance.GetAllLocaleNames().Exists(delegate(string culture)
+			if (_localeNames == null)
 			{
-				return string.Equals(culture, locale, StringComparison.OrdinalIgnoreCase);
-			});
-			return known ? locale : "";
+				_localeNames = new HashSet<string>(GlobalizationTools.Instance.GetAllLocaleNames(), StringComparer.OrdinalIgnoreCase);
+			}
+			string locale = name.Substring(dot + 1);
+			return _localeNames.Contains(locale) ? locale : "";
 		}
 
 		/// <summary>
