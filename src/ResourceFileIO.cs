@@ -145,6 +145,7 @@ namespace Babylon
 			string localeName = ResourceFile.GetLocalNameFromResXFilename(filename) ;
 
 			System.Xml.XmlDocument doc = new System.Xml.XmlDocument() ;
+			doc.PreserveWhitespace = true ;
 			doc.Load(Path.Combine(baseDir, filename)) ;
 
 			// this will control any changes that are written. if it is 0 at the end then

@@ -13,7 +13,7 @@ namespace Babylon.Tests
 		private static string MakeForm1(string folder)
 		{
 			TestFiles.WriteResx(Path.Combine(folder, "Form1.de.resx"), "button1.Text", "Knopf", "label1.Text", "Etikett");
-			TestFiles.WriteResx(Path.Combine(folder, "Form1.fr.resx"), "button1.Text", "Bouton");
+			TestFiles.WriteResx(Path.Combine(folder, "Form1.fr.resx"), "button1.Text", "Bouton", "$this.Text", "");
 			return TestFiles.WriteResx(Path.Combine(folder, "Form1.resx"), "button1.Text", "Button", "label1.Text", "Label",
 				"button1.Size", "size:75, 23", "$this.Text", "Form");
 		}
@@ -42,6 +42,7 @@ namespace Babylon.Tests
 			Assert.Equal("Bouton!", reopened.Items[1].GetLocaleItem("fr").Text);
 			Assert.Equal("Étiquette", reopened.Items[2].GetLocaleItem("fr").Text);
 			Assert.Equal("Knopf", reopened.Items[1].GetLocaleItem("de").Text);
+			Assert.Equal("", reopened.Items[0].GetLocaleItem("fr").Text);
 		}
 
 		[Fact]
