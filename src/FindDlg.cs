@@ -208,9 +208,9 @@ namespace Babylon {
 
     private void FindDlg_FormClosing ( object sender, System.Windows.Forms.FormClosingEventArgs e ) {
       // Instead of closing the form, hide it
-      if ( this.Visible == true ) {
-        // Only a visible dialog is kept alive this way; a close request while it is hidden goes
-        // through.
+      if ( this.Visible == true && e.CloseReason == CloseReason.UserClosing ) {
+        // Only a visible dialog closed by the user is kept alive this way; a close request while
+        // it is hidden, or from its owner or the application, goes through.
         this.Visible = false ;
         e.Cancel = true ;
       }

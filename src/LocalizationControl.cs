@@ -140,10 +140,10 @@ namespace Babylon
 
         public bool EnableHorizontalScrolling
         {
-            get { return (this.gridControl.MainView as GridView).OptionsView.ColumnAutoWidth; }
+            get { return !(this.gridControl.MainView as GridView).OptionsView.ColumnAutoWidth; }
             set
             {
-                (this.gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = value;
+                (this.gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = !value;
             }
         }
 
@@ -220,9 +220,10 @@ namespace Babylon
                 }
             }
                        
+            bool columnAutoWidth = (gridControl.MainView as GridView).OptionsView.ColumnAutoWidth;
             (gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = false;
             // Auto width is off at this point, so each new column keeps its fixed width. It is
-            // switched back on once all columns are added.
+            // set back as it was once all columns are added.
             bool addNeutral = false;
             foreach (string locale in _activeLocales)
             {
@@ -245,7 +246,7 @@ namespace Babylon
                     col.Width = LocaleColumnsWidth;
                 }
             }
-            (gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = true;
+            (gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = columnAutoWidth;
             neutralGridColumn.Visible = addNeutral;
         }
 
@@ -857,12 +858,12 @@ namespace Babylon
             {
                 for (int iCol = columnIndex; iCol < gridView.Columns.Count; iCol++)
                 {
+                    // Only the first row scanned starts at the resume column. Every later row
+                    // starts at column 0.
+                    columnIndex = 0;
                     // Integer columns, which are the status icon columns, are never searched.
                     if (gridView.Columns[iCol].UnboundType != DevExpress.Data.UnboundColumnType.Integer)
                     {
-                        // Only the first row scanned starts at the resume column. Every later row
-                        // starts at column 0.
-                        columnIndex = 0;
                         cellValueObject = gridView.GetRowCellValue(iRow, gridView.Columns[iCol]);
                         bool matches = false;
                         if (cellValueObject != null)

@@ -121,9 +121,8 @@ namespace Babylon
 
 		private void horizontalScrollBarCheckItem_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			// The view receives the inverse of the check state, so a checked item turns horizontal
-			// scrolling off.
-			_view.EnableHorizontalScrolling = !(e.Item as BarCheckItem).Checked;
+			// A checked item turns horizontal scrolling on.
+			_view.EnableHorizontalScrolling = (e.Item as BarCheckItem).Checked;
 		}
         
         private void qualityStatusColorsBarCheckItem_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -572,6 +571,9 @@ namespace Babylon
 
 					case DialogResult.Yes:
 						SaveProject();
+						// A cancelled or failed save leaves the project changed, and it stays open.
+						if (ProjectManager.Instance.Project.Changed)
+						{ return false; }
 						break;
 						
 					case DialogResult.Cancel:

@@ -87,9 +87,10 @@ namespace Babylon
             try
             {
                 // If the constructor throws, the assignment never happens and the previously open
-                // project stays current. No project filename is recorded, because resource file
+                // project stays current. The project filename is cleared, because resource file
                 // projects are saved through their own Save.
                 _project = new ResourceFileProject(filename);
+                _projectFilename = null;
             }
             catch (FileAccessException faex)
             {
@@ -177,9 +178,10 @@ namespace Babylon
 
             try
             {
-                // A newly created project has no project file yet. ProjectFilename is not set here
-                // and stays as it was until SaveProject writes the project.
+                // A newly created project has no project file yet. ProjectFilename stays null until
+                // SaveProject writes the project.
                 _project = new VSLocalizationProject(visualStudioProjectFilename);
+                _projectFilename = null;
             }
             catch (FileAccessException faex)
             {
@@ -228,6 +230,7 @@ namespace Babylon
                 // The binary constructor can also throw InvalidAssemblyException, which is why
                 // this method has a fourth handler.
                 _project = new BinaryProject.BinaryLocalizationProject(assemmblyFilename);
+                _projectFilename = null;
             }
             catch (FileAccessException faex)
             {
@@ -334,9 +337,9 @@ namespace Babylon
                 return true;
             }
 
-            // The filename check here applies to Visual Studio localization projects. Resource
-            // file projects ignore the filename.
-            if (_project is VSLocalizationProject && (filename == null || filename.Trim().Length == 0))
+            // The filename check here applies to Visual Studio and binary localization projects.
+            // Resource file projects ignore the filename.
+            if (!(_project is ResourceFileProject) && (filename == null || filename.Trim().Length == 0))
             {
                 throw new ArgumentNullException("filename cannot be null or empty string if the open project is a LocalizationProject");
             }

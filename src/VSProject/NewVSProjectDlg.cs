@@ -81,7 +81,7 @@ namespace Babylon.VSProject
             // 
             // openVSProjectDialog
             // 
-            this.openVSProjectDialog.DefaultExt = "*.csproj";
+            this.openVSProjectDialog.DefaultExt = "csproj";
             resources.ApplyResources(this.openVSProjectDialog, "openVSProjectDialog");
             // 
             // NewVSProjectDlg

@@ -188,7 +188,7 @@ namespace Babylon.VSProject
 
             if (_localizationControl != null)
             {
-                _localizationControl.Controls.Remove(_localizationControl);
+                _baseControl.Controls.Remove(_localizationControl);
                 _localizationControl.FocusedLocaleItemChanged -= _localizationControl_FocusedLocaleItemChanged;
                 _localizationControl.Dispose();
                 _localizationControl = null;
@@ -209,8 +209,10 @@ namespace Babylon.VSProject
                 _fileTreeControl = null;
             }
 
-            // Clearing the dock manager removes the panels that hold the remaining controls.
+            // Clearing the dock manager removes the panels that hold the remaining controls;
+            // disposing it releases it from the host form.
             _dockManager.Clear();
+            _dockManager.Dispose();
         }
 
         /// <summary>

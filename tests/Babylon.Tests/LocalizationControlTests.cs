@@ -51,6 +51,9 @@ namespace Babylon.Tests
 			Assert.Equal(4, view.RowCount);
 			control.SetFilter(true, false, true, false, true, false);
 			Assert.Equal(3, view.RowCount);
+
+			control.EnableHorizontalScrolling = true;
+			Assert.False(view.OptionsView.ColumnAutoWidth);
 			control.FindForm().Close();
 		}
 

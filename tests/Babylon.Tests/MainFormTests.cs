@@ -94,6 +94,25 @@ namespace Babylon.Tests
 		}
 
 		[Fact]
+		public void ANewProjectAfterAnOpenedOneIsUnsavedAndCancellingItsSaveKeepsItOpen()
+		{
+			string folder = TestFiles.NewFolder();
+			string csproj = VSProjectTests.MakeVSProject(folder);
+			string vslp = Path.Combine(folder, "App.vslp");
+			VSLocalizationProjectSerializer.SerializeProject(vslp, new VSLocalizationProject(csproj));
+			MainForm form = ShowMainForm();
+			TestFiles.Call(form, "OpenProject", vslp);
+			Assert.True(ProjectManager.Instance.CreateVSLocalizationProject(csproj));
+			Assert.Null(ProjectManager.Instance.ProjectFilename);
+
+			Assert.True(ProjectManager.Instance.Project.Changed);
+			TestFiles.AnswerDialog(() => Assert.False((bool)TestFiles.Call(form, "CloseProject")), DialogResult.Yes, DialogResult.Cancel);
+			Assert.True(ProjectManager.Instance.IsProjectOpen());
+			TestFiles.AnswerDialog(() => Assert.True((bool)TestFiles.Call(form, "CloseProject")), DialogResult.No);
+			form.Close();
+		}
+
+		[Fact]
 		public void AnOpenedBinaryProjectShowsItsItemsAndPanels()
 		{
 			string folder = TestFiles.NewFolder();

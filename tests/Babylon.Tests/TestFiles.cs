@@ -54,23 +54,29 @@ namespace Babylon.Tests
 		}
 
 		/// <summary>
-		/// Runs action and closes the first modal window it opens (a message box) with the given
-		/// result; returns that window's text, or null when none opened.
+		/// Runs action and closes the modal windows it opens (message boxes, file dialogs) in turn
+		/// with the given results; returns the first window's text, or null when none opened.
 		/// </summary>
-		public static string AnswerDialog(Action action, DialogResult result)
+		public static string AnswerDialog(Action action, params DialogResult[] results)
 		{
 			string text = null;
+			int answered = 0;
+			Form last = null;
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
 				foreach (Form form in Application.OpenForms)
 				{
-					if (form.Modal)
+					if (form.Modal && form != last)
 					{
-						timer.Stop();
-						text = form.Text + ": " + string.Join(" ", GetTexts(form));
-						form.DialogResult = result;
+						if (++answered == results.Length)
+						{
+							timer.Stop();
+						}
+						text = text ?? form.Text + ": " + string.Join(" ", GetTexts(form));
+						last = form;
+						form.DialogResult = results[answered - 1];
 						return;
 					}
 				}
