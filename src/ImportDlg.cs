@@ -177,17 +177,17 @@ namespace Babylon {
       this.progressBarControl.Properties.Maximum = _sourceProject.Items.Count ;
       int importedItems = 0 ;
       foreach ( ResourceItem item in _sourceProject.Items ) {
-        LocaleItem localItem = item.GetLocaleItem ( sourceLocale ) ;
+        LocaleItem localeItem = item.GetLocaleItem ( sourceLocale ) ;
         progressBarControl.PerformStep ( ) ;
         // Lets the progress bar repaint during the loop. Other pending input on the form is also
         // processed here.
         Application.DoEvents ( ) ;
-        if ( localItem != null ) {
+        if ( localeItem != null ) {
           // A binary search only finds matches if p.Items is kept sorted in the order
           // ResourceItemComparer defines.
           int index = p.Items.BinarySearch(item, resourceComparer);
           if (index >= 0) {
-            p.Items[index].SetLocaleText(targetLocale, localItem.Text, true);
+            p.Items[index].SetLocaleText(targetLocale, localeItem.Text, true);
             // Counts only texts actually written into the open project.
             importedItems++;
           }

@@ -404,7 +404,7 @@ namespace Babylon
         /// </summary>
         private void doNotTranslateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToogleDoNotTranslate();
+            ToggleDoNotTranslate();
             Refresh();
             FireDataChanged();
         }
@@ -722,7 +722,7 @@ namespace Babylon
                 }
             }
         }
-        private void ToogleDoNotTranslate()
+        private void ToggleDoNotTranslate()
         {
             doNotTranslateToolStripMenuItem.Checked = !doNotTranslateToolStripMenuItem.Checked;
 

@@ -136,8 +136,8 @@ namespace Babylon
 					foreach (string path in Directory.GetFiles(Path.Combine(baseDir, folder), pattern))
 					{
 						string file = folder + Path.GetFileName(path);
-						string locale = ResourceFile.GetLocalNameFromResXFilename(file);
-						if (locale.Length > 0 && ResourceFile.GetNeutralLangaugeNameFromResXFilename(file) == neutralFile)
+						string locale = ResourceFile.GetLocaleNameFromResXFilename(file);
+						if (locale.Length > 0 && ResourceFile.GetNeutralLanguageNameFromResXFilename(file) == neutralFile)
 						{
 							files.Add(file);
 							if (!locales.Contains(locale))

@@ -610,7 +610,7 @@ namespace Babylon
 			SelectLocaleDlg dlg = new SelectLocaleDlg();
 			// Locales already in the project are excluded from the choice, so a duplicate locale
 			// cannot be selected.
-			dlg.LocalsToExclude = ProjectManager.Instance.Project.Locales;
+			dlg.LocalesToExclude = ProjectManager.Instance.Project.Locales;
 			if (dlg.ShowDialog() != DialogResult.OK)
 			{ return; }
 
@@ -633,7 +633,7 @@ namespace Babylon
 		{
 			SelectLocaleDlg dlg = new SelectLocaleDlg();
 			// Only locales already in the project are offered for removal.
-			dlg.LocalsToDisplay = ProjectManager.Instance.Project.Locales;
+			dlg.LocalesToDisplay = ProjectManager.Instance.Project.Locales;
 			if (dlg.ShowDialog() != DialogResult.OK)
 			{ return; }
 

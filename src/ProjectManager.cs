@@ -213,23 +213,23 @@ namespace Babylon
         /// <summary>
         /// Create a Binary Localization Project from a .NET Assembly.
         /// </summary>
-        /// <param name="assemmblyFilename"></param>
-        public bool CreateBinaryLocalizationProject(string assemmblyFilename)
+        /// <param name="assemblyFilename"></param>
+        public bool CreateBinaryLocalizationProject(string assemblyFilename)
         {
-            if (assemmblyFilename == null)
+            if (assemblyFilename == null)
             {
-                throw new ArgumentNullException("assemmblyFilename");
+                throw new ArgumentNullException("assemblyFilename");
             }
-            if (assemmblyFilename.Trim().Length == 0)
+            if (assemblyFilename.Trim().Length == 0)
             {
-                throw new ArgumentException("assemmblyFilename cannot be empty string");
+                throw new ArgumentException("assemblyFilename cannot be empty string");
             }
 
             try
             {
                 // The binary constructor can also throw InvalidAssemblyException, which is why
                 // this method has a fourth handler.
-                _project = new BinaryProject.BinaryLocalizationProject(assemmblyFilename);
+                _project = new BinaryProject.BinaryLocalizationProject(assemblyFilename);
                 _projectFilename = null;
             }
             catch (FileAccessException faex)

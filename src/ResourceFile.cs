@@ -17,7 +17,7 @@ namespace Babylon
 		/// The locale part of the name, "de" for "Form1.de.resx", or "" (neutral) when the part
 		/// before the extension is no culture name, e.g. "Form1.resx" or "My.Resources.resx".
 		/// </summary>
-		public static string GetLocalNameFromResXFilename(string filename)
+		public static string GetLocaleNameFromResXFilename(string filename)
 		{
 			if (filename == null)
 			{
@@ -43,9 +43,9 @@ namespace Babylon
 		/// The neutral file of a locale file, with its folder: "Forms\Form1.de.resx" gives
 		/// "Forms\Form1.resx"; a neutral name is returned as it is.
 		/// </summary>
-		public static string GetNeutralLangaugeNameFromResXFilename(string filename)
+		public static string GetNeutralLanguageNameFromResXFilename(string filename)
 		{
-			string locale = GetLocalNameFromResXFilename(filename);
+			string locale = GetLocaleNameFromResXFilename(filename);
 			if (locale.Length == 0)
 			{
 				return filename;

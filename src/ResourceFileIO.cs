@@ -33,7 +33,7 @@ namespace Babylon
 
 			string localeName = null ;		// Name of the locale if it's a localized file
 
-			localeName = ResourceFile.GetLocalNameFromResXFilename(filename) ;
+			localeName = ResourceFile.GetLocaleNameFromResXFilename(filename) ;
 
 			System.Xml.XmlDocument doc = new System.Xml.XmlDocument() ;
 			doc.Load(Path.Combine(baseDir, filename)) ;
@@ -50,7 +50,7 @@ namespace Babylon
 				// we do not want system resources that start with >> so ignore those
 				if (!resourceItemName.StartsWith(">>"))
 				{
-					ResourceItem resourceItem = new ResourceItem(ResourceFile.GetNeutralLangaugeNameFromResXFilename(filename)
+					ResourceItem resourceItem = new ResourceItem(ResourceFile.GetNeutralLanguageNameFromResXFilename(filename)
 						, resourceItemName, true) ;
 					int index = items.BinarySearch(resourceItem) ;
 
@@ -70,7 +70,7 @@ namespace Babylon
 
 			// at this point we will retrieve the sizes of all the controls incase they are different
 			// between locales completely
-			ReadControlSizes(items, doc, ResourceFile.GetNeutralLangaugeNameFromResXFilename(filename)) ;
+			ReadControlSizes(items, doc, ResourceFile.GetNeutralLanguageNameFromResXFilename(filename)) ;
 		}
 
 		/// <summary>
@@ -142,7 +142,7 @@ namespace Babylon
 				CreateResourceFile(filename, baseDir) ;
 			}
 
-			string localeName = ResourceFile.GetLocalNameFromResXFilename(filename) ;
+			string localeName = ResourceFile.GetLocaleNameFromResXFilename(filename) ;
 
 			System.Xml.XmlDocument doc = new System.Xml.XmlDocument() ;
 			doc.PreserveWhitespace = true ;

@@ -24,7 +24,7 @@ namespace Babylon
 			}
 
 			_baseDir = Path.GetDirectoryName(Path.GetFullPath(filename));
-			_filename = ResourceFile.GetNeutralLangaugeNameFromResXFilename(Path.GetFileName(filename));
+			_filename = ResourceFile.GetNeutralLanguageNameFromResXFilename(Path.GetFileName(filename));
 			Name = _filename;
 			Locales.Add("");
 			ReadResourceFiles(Items, Locales, _baseDir, new string[] { _filename });

@@ -7,16 +7,16 @@ using DevExpress.XtraEditors;
 namespace Babylon
 {
 	/// <summary>
-	/// Lets the user pick one locale: from LocalsToDisplay when set (the neutral "" is never
-	/// offered), otherwise from every culture not in LocalsToExclude.
+	/// Lets the user pick one locale: from LocalesToDisplay when set (the neutral "" is never
+	/// offered), otherwise from every culture not in LocalesToExclude.
 	/// </summary>
 	public class SelectLocaleDlg : XtraForm
 	{
 		private ListBoxControl localesListBoxControl;
 		private SimpleButton okButton;
 		private SimpleButton cancelButton;
-		private List<string> _localsToExclude = new List<string>();
-		private List<string> _localsToDisplay;
+		private List<string> _localesToExclude = new List<string>();
+		private List<string> _localesToDisplay;
 		private string _selectedLocale;
 
 		public SelectLocaleDlg()
@@ -24,16 +24,16 @@ namespace Babylon
 			InitializeComponent();
 		}
 
-		public List<string> LocalsToExclude
+		public List<string> LocalesToExclude
 		{
-			get { return _localsToExclude; }
-			set { _localsToExclude = value; }
+			get { return _localesToExclude; }
+			set { _localesToExclude = value; }
 		}
 
-		public List<string> LocalsToDisplay
+		public List<string> LocalesToDisplay
 		{
-			get { return _localsToDisplay; }
-			set { _localsToDisplay = value; }
+			get { return _localesToDisplay; }
+			set { _localesToDisplay = value; }
 		}
 
 		/// <summary>
@@ -46,10 +46,10 @@ namespace Babylon
 
 		private void SelectLocaleDlg_Load(object sender, EventArgs e)
 		{
-			List<string> locales = _localsToDisplay != null ? _localsToDisplay : GlobalizationTools.Instance.GetAllLocaleNames();
+			List<string> locales = _localesToDisplay != null ? _localesToDisplay : GlobalizationTools.Instance.GetAllLocaleNames();
 			foreach (string locale in locales)
 			{
-				if (locale.Length > 0 && !_localsToExclude.Contains(locale))
+				if (locale.Length > 0 && !_localesToExclude.Contains(locale))
 				{
 					localesListBoxControl.Items.Add(new LocaleEntry(locale));
 				}

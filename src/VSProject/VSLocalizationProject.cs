@@ -169,7 +169,7 @@ namespace Babylon.VSProject
 		{
 			if (file.EndsWith(".resx", StringComparison.OrdinalIgnoreCase))
 			{
-				string neutralFile = ResourceFile.GetNeutralLangaugeNameFromResXFilename(file);
+				string neutralFile = ResourceFile.GetNeutralLanguageNameFromResXFilename(file);
 				if (!neutralFiles.Contains(neutralFile))
 				{
 					neutralFiles.Add(neutralFile);

@@ -138,14 +138,14 @@ namespace Babylon.Tests
 		public void AddLocaleOffersTheOtherCulturesAndRemoveOnlyTheProjectsOwn()
 		{
 			SelectLocaleDlg add = new SelectLocaleDlg();
-			add.LocalsToExclude = new System.Collections.Generic.List<string> { "", "de" };
+			add.LocalesToExclude = new System.Collections.Generic.List<string> { "", "de" };
 			TestFiles.Call(add, "SelectLocaleDlg_Load", null, System.EventArgs.Empty);
 			ListBox.ObjectCollection offered = TestFiles.Get<ListBox>(add, "localesListBoxControl").Items;
 			Assert.Equal(GlobalizationTools.Instance.GetAllLocaleNames().Count - 1, offered.Count);
 			Assert.DoesNotContain(offered.Cast<object>(), o => o.ToString().EndsWith("[de]"));
 
 			SelectLocaleDlg remove = new SelectLocaleDlg();
-			remove.LocalsToDisplay = new System.Collections.Generic.List<string> { "", "de", "fr" };
+			remove.LocalesToDisplay = new System.Collections.Generic.List<string> { "", "de", "fr" };
 			TestFiles.Call(remove, "SelectLocaleDlg_Load", null, System.EventArgs.Empty);
 			ListBox list = TestFiles.Get<ListBox>(remove, "localesListBoxControl");
 			Assert.Equal(2, list.Items.Count);

@@ -9,12 +9,12 @@ namespace Babylon.Tests
 		[Fact]
 		public void LocaleAndNeutralNamesFollowTheFileName()
 		{
-			Assert.Equal("de", ResourceFile.GetLocalNameFromResXFilename("Form1.de.resx"));
-			Assert.Equal("de-AT", ResourceFile.GetLocalNameFromResXFilename(@"Forms\Form1.de-AT.resx"));
-			Assert.Equal("", ResourceFile.GetLocalNameFromResXFilename("Form1.resx"));
-			Assert.Equal("", ResourceFile.GetLocalNameFromResXFilename("My.Resources.resx"));
-			Assert.Equal(@"Forms\Form1.resx", ResourceFile.GetNeutralLangaugeNameFromResXFilename(@"Forms\Form1.de.resx"));
-			Assert.Equal("My.Resources.resx", ResourceFile.GetNeutralLangaugeNameFromResXFilename("My.Resources.resx"));
+			Assert.Equal("de", ResourceFile.GetLocaleNameFromResXFilename("Form1.de.resx"));
+			Assert.Equal("de-AT", ResourceFile.GetLocaleNameFromResXFilename(@"Forms\Form1.de-AT.resx"));
+			Assert.Equal("", ResourceFile.GetLocaleNameFromResXFilename("Form1.resx"));
+			Assert.Equal("", ResourceFile.GetLocaleNameFromResXFilename("My.Resources.resx"));
+			Assert.Equal(@"Forms\Form1.resx", ResourceFile.GetNeutralLanguageNameFromResXFilename(@"Forms\Form1.de.resx"));
+			Assert.Equal("My.Resources.resx", ResourceFile.GetNeutralLanguageNameFromResXFilename("My.Resources.resx"));
 		}
 
 		[Fact]
