@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Data;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using DevExpress.XtraTreeList;
@@ -16,7 +15,6 @@ namespace Babylon
 		string _projectName;
 		private DevExpress.XtraTreeList.TreeList treeList;
 		private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumn;
-		private System.EventHandler<FocusedNodeChangedEventArgs> FocusedNodeChangedEvent;
 		private DevExpress.Utils.ImageCollection imageCollection;
 		private System.ComponentModel.IContainer components;
 		List<string> _resourceFiles = new List<string>();
@@ -124,32 +122,17 @@ namespace Babylon
 					}
 				}
 			}
+			// Flushes the last group, which the loop never closes.
+			if (rootNodes.Count > 0)
 			{
-				// Flushes the last group, which the loop never closes.
-				if (rootNodes.Count > 0)
-				{
-					TreeListNode child = treeList.AppendNode(new object[] { previousNamespace }, parentNode);
-					child.ImageIndex = 1;
-					child.SelectImageIndex = 1;
-					BuildTree(rootNodes, child);
-				}
+				TreeListNode child = treeList.AppendNode(new object[] { previousNamespace }, parentNode);
+				child.ImageIndex = 1;
+				child.SelectImageIndex = 1;
+				BuildTree(rootNodes, child);
 			}
 		}
 
-		public event EventHandler<FocusedNodeChangedEventArgs> FocusedNodeChanged
-		{
-			// Synchronized so concurrent subscribe and unsubscribe calls do not lose handlers.
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			add
-			{
-				FocusedNodeChangedEvent += value;
-			}
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove
-			{
-				FocusedNodeChangedEvent -= value;
-			}
-		}
+		public event EventHandler<FocusedNodeChangedEventArgs> FocusedNodeChanged;
 
 		private void treeList_FocusedNodeChanged(object sender, DevExpress.XtraTreeList.FocusedNodeChangedEventArgs e)
 		{
@@ -162,8 +145,8 @@ namespace Babylon
 
 		private void FireFocusedNodeChanged(string filepath)
 		{
-			if (FocusedNodeChangedEvent != null)
-				this.FocusedNodeChangedEvent(this, new FocusedNodeChangedEventArgs(filepath));
+			if (FocusedNodeChanged != null)
+				this.FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(filepath));
 		}
 
 		/// <summary>
@@ -200,16 +183,16 @@ namespace Babylon
 		/// </summary>
 		private string GetNamespace(string name)
 		{
-			string[] v = name.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] parts = name.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
 
-			if (v.Length < 3)
+			if (parts.Length < 3)
 			{
 				return "";
 			}
 			string nameSpace = "";
-			for (int i = 0; i < v.Length - 2; i++)
+			for (int i = 0; i < parts.Length - 2; i++)
 			{
-				nameSpace += v[i] + '.';
+				nameSpace += parts[i] + '.';
 			}
 			return nameSpace.TrimEnd(new char[] { '.' });
 		}
