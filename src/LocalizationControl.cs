@@ -82,7 +82,7 @@ namespace Babylon
             // Only locale columns count here. The neutral "nn-nn" column is also an unbound string
             // column, so it is excluded by name.
             bool onLocaleColumn = (gridView.FocusedColumn.UnboundType == DevExpress.Data.UnboundColumnType.String
-                                    && gridView.FocusedColumn.FieldName != "nn-nn");
+                                    && gridView.FocusedColumn.FieldName != ResourceItem.NeutralLocale);
             bool allowEdit = (gridView.FocusedColumn.UnboundType == DevExpress.Data.UnboundColumnType.String);
 
             bool statusColumnEnabled = qualityStatusGridColumn.Visible;
@@ -98,11 +98,11 @@ namespace Babylon
                 }
             }
 
-            qualityStatusToolStripMenuItem.Enabled = statusColumnEnabled && (onLocaleColumn != false) && !doNotTranslateToolStripMenuItem.Checked;
-            toReviewToolStripMenuItem.Enabled = statusColumnEnabled && (onLocaleColumn != false) && !doNotTranslateToolStripMenuItem.Checked;
-            errorToolStripMenuItem.Enabled = statusColumnEnabled && (onLocaleColumn != false) && !doNotTranslateToolStripMenuItem.Checked;
-            approvedToolStripMenuItem.Enabled = statusColumnEnabled && (onLocaleColumn != false) && !doNotTranslateToolStripMenuItem.Checked;
-            clearChangedFlagToolStripMenuItem.Enabled = statusColumnEnabled && (onLocaleColumn != false) && !doNotTranslateToolStripMenuItem.Checked;
+            qualityStatusToolStripMenuItem.Enabled = statusColumnEnabled && onLocaleColumn && !doNotTranslateToolStripMenuItem.Checked;
+            toReviewToolStripMenuItem.Enabled = statusColumnEnabled && onLocaleColumn && !doNotTranslateToolStripMenuItem.Checked;
+            errorToolStripMenuItem.Enabled = statusColumnEnabled && onLocaleColumn && !doNotTranslateToolStripMenuItem.Checked;
+            approvedToolStripMenuItem.Enabled = statusColumnEnabled && onLocaleColumn && !doNotTranslateToolStripMenuItem.Checked;
+            clearChangedFlagToolStripMenuItem.Enabled = statusColumnEnabled && onLocaleColumn && !doNotTranslateToolStripMenuItem.Checked;
             doNotTranslateToolStripMenuItem.Enabled = statusColumnEnabled;
             // Copying needs a single source column. It is allowed from the neutral column too,
             // because allowEdit does not exclude it.
@@ -140,10 +140,10 @@ namespace Babylon
 
         public bool EnableHorizontalScrolling
         {
-            get { return !(this.gridControl.MainView as GridView).OptionsView.ColumnAutoWidth; }
+            get { return !gridView.OptionsView.ColumnAutoWidth; }
             set
             {
-                (this.gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = !value;
+                gridView.OptionsView.ColumnAutoWidth = !value;
             }
         }
 
@@ -204,15 +204,15 @@ namespace Babylon
 
             // Counts the columns that are kept, so the new locale columns are placed after them.
             int columnIndex = 0; 
-            // remove bound columns
-            for (int ic = (gridControl.MainView as GridView).Columns.Count - 1; ic >= 0; ic--)
+            // remove locale columns
+            for (int ic = gridView.Columns.Count - 1; ic >= 0; ic--)
             {
                 // Removes every unbound string column except "nn-nn". It walks backwards so that
                 // RemoveAt does not shift columns that are still to be checked.
-                if ((gridControl.MainView as GridView).Columns[ic].UnboundType == DevExpress.Data.UnboundColumnType.String
-                    && (gridControl.MainView as GridView).Columns[ic].FieldName != "nn-nn")
+                if (gridView.Columns[ic].UnboundType == DevExpress.Data.UnboundColumnType.String
+                    && gridView.Columns[ic].FieldName != ResourceItem.NeutralLocale)
                 {
-                    (gridControl.MainView as GridView).Columns.RemoveAt(ic);
+                    gridView.Columns.RemoveAt(ic);
                 }
                 else
                 {
@@ -220,21 +220,21 @@ namespace Babylon
                 }
             }
                        
-            bool columnAutoWidth = (gridControl.MainView as GridView).OptionsView.ColumnAutoWidth;
-            (gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = false;
+            bool columnAutoWidth = gridView.OptionsView.ColumnAutoWidth;
+            gridView.OptionsView.ColumnAutoWidth = false;
             // Auto width is off at this point, so each new column keeps its fixed width. It is
             // set back as it was once all columns are added.
             bool addNeutral = false;
             foreach (string locale in _activeLocales)
             {
-                // add new bount columns
+                // add new locale columns
                 if (locale == string.Empty)
                 {
                     addNeutral = true;
                 }
                 else
                 {
-                    GridColumn col = (gridControl.MainView as GridView).Columns.AddField(locale);
+                    GridColumn col = gridView.Columns.AddField(locale);
                     col.ColumnEdit = repositoryItemMemoEdit;
                     col.FieldName = locale;
                     // If the culture is unknown, the display name is "" and the caption becomes "
@@ -246,7 +246,7 @@ namespace Babylon
                     col.Width = LocaleColumnsWidth;
                 }
             }
-            (gridControl.MainView as GridView).OptionsView.ColumnAutoWidth = columnAutoWidth;
+            gridView.OptionsView.ColumnAutoWidth = columnAutoWidth;
             neutralGridColumn.Visible = addNeutral;
         }
 

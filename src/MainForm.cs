@@ -353,7 +353,7 @@ namespace Babylon
 				if ((en.Current as DockPanel).ControlContainer != null)
 				{
 					BarButtonItem windowItem = new BarButtonItem();
-					windowItem.Caption = ((en.Current as DockPanel)).Text;
+					windowItem.Caption = (en.Current as DockPanel).Text;
 					windowItem.Tag = en.Current;
 					windowItem.ItemClick += new ItemClickEventHandler(windowItem_ItemClick);
 					windowsBarSubItem.AddItem(windowItem);

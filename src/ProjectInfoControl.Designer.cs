@@ -115,8 +115,7 @@ namespace Babylon
 			{
 				if (item.GetTranslationStatus(_activeLocales) == TranslationStatus.DoNotTranslate)
 				{
-					TranslationStatus transStatus = TranslationStatus.DoNotTranslate;
-					translationStatusChartData[(int)transStatus].Value++;
+					translationStatusChartData[(int)TranslationStatus.DoNotTranslate].Value++;
 				}
 				else
 					if (localesListBoxControl.SelectedIndex < 1)
