@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 namespace Babylon
 {
     /// <summary>
-    /// Manages the porject open.
+    /// Manages the open project.
     /// </summary>
     public class ProjectManager
     {
@@ -21,7 +21,7 @@ namespace Babylon
         private string _projectFilename;
 
         /// <summary>
-        /// Get singelton instance of project manager
+        /// Get singleton instance of project manager
         /// </summary>
         public static ProjectManager Instance
         {
