@@ -188,8 +188,8 @@ namespace Babylon.VSProject
 
             if (_localizationControl != null)
             {
-                _baseControl.Controls.Remove(_localizationControl);
                 _localizationControl.FocusedLocaleItemChanged -= _localizationControl_FocusedLocaleItemChanged;
+                _baseControl.Controls.Remove(_localizationControl);
                 _localizationControl.Dispose();
                 _localizationControl = null;
             }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Babylon.VSProject;
 using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
 
 namespace Babylon.Tests
@@ -89,6 +90,9 @@ namespace Babylon.Tests
 			Assert.Equal("Forms", tree.GetSelectedFilePath());
 			Assert.Single(view.DisplayedResourceItems);
 
+			treeView.SelectedNode = treeView.Nodes[0];
+			TestFiles.Get<GridView>(TestFiles.Get<LocalizationControl>(view, "_localizationControl"), "gridView").FocusedRowHandle = 2;
+			Application.DoEvents();
 			TestFiles.Call(form, "CloseProject");
 			form.Close();
 		}
